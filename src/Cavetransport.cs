@@ -1,0 +1,66 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Cavetransport : MonoBehaviour {	
+	public int NewDayTime;
+	public GameObject PlayerObject;
+	public GameObject DayNightObject;
+	public Transform ZielTransform;
+	public GameObject AnimationPrefab;
+	public float Wait;
+	public GameObject MainCam;
+	public GameObject CaveCam;
+
+	public Cavetransport(){
+	// Negative means idle; Update only counts down while Wait is positive.
+	Wait = -1;
+	}
+
+	public void Start () {
+	 }
+
+	public void Update (){
+		if(Wait > 0){
+		Wait-= 1 * Time.deltaTime;
+		
+
+			// Runs once, when the countdown crosses zero, handing control back to the player and
+			// the main camera.
+			if(Wait <= 0){
+			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			get_KiwiScript.Cutscene = 0;
+			PlayerObject.animation.CrossFade("Idle");
+			MainCam.active = true;
+			CaveCam.active = false;
+			
+			DayNightCycle get_DayNightCycle = (DayNightCycle)DayNightObject.gameObject.GetComponent(typeof(DayNightCycle));
+			// The time of day changes only after the short delay, not at the moment of teleport.
+			get_DayNightCycle.DayTime = NewDayTime;
+			}
+			}
+		
+	}
+	
+	public void  OnTriggerStay (Collider col){
+		// GetKeyDown inside OnTriggerStay can miss presses on frames with no physics step.
+		if(col.gameObject.tag == "Player" && Input.GetKeyDown(KeyCode.E)){
+		KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+		// Movement state is cleared and Cutscene is set so the player cannot act during the
+		// transfer.
+		get_KiwiScript.Gravitation = 0;
+		get_KiwiScript.Jump = 0;
+		get_KiwiScript.Attack = 0;
+		get_KiwiScript.Cutscene = 1;
+		GameObject Clone;
+		// The effect is placed at the old position, before the player is moved.
+		Clone = Instantiate(AnimationPrefab, PlayerObject.transform.position, PlayerObject.transform.rotation) as GameObject;
+		PlayerObject.transform.position = ZielTransform.position;
+		PlayerObject.transform.rotation = ZielTransform.rotation;
+		PlayerObject.transform.rigidbody.velocity = Vector3.zero;
+		PlayerObject.animation.CrossFade("Idle");
+		MainCam.active = false;
+		CaveCam.active = true;
+		// A delay of 0.1 s before control and the main camera return.
+		Wait = 0.1f;
+		} 
+	}}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HatScript : MonoBehaviour {	
+	public GameObject PlayerObject;
+	public GameObject AnimationPrefab;
+	public GameObject HiddenObject;
+	public GameObject Walls;
+	public Transform Dach;
+	public float DachFall;
+	public int Status;
+	public AudioSource BreakingSound;
+	
+	public void Update (){
+		// The roof sinks at 10 per second while DachFall drains at 6 per second, about 0.33 s or
+		// 3.3 units.
+		if(DachFall > 0){
+		DachFall -= 6 * Time.deltaTime;
+		float newpos = Dach.position.y - 10 * Time.deltaTime;
+		Vector3 tempnewpos = Dach.position;
+		tempnewpos.y = newpos;
+		Dach.position = tempnewpos;
+		}
+	}
+	
+	public void  OnCollisionStay (Collision col){
+		if(col.gameObject.tag == "Player"){
+		KiwiScript get_KiwiScritpt = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+		// Status makes the break happen only once, even though OnCollisionStay fires every frame.
+		if(get_KiwiScritpt.Attack == 2 && Status == 0){
+		BreakingSound.Play();
+		GameObject Clone;
+		Clone = Instantiate(AnimationPrefab, transform.position, AnimationPrefab.transform.rotation) as GameObject;
+		Destroy(Walls.gameObject);
+		DachFall = 2;
+		// Attack is reset and the player is launched into a high jump off the broken hat.
+		get_KiwiScritpt.Attack = 0;
+		get_KiwiScritpt.OnGround = 0;
+		get_KiwiScritpt.Gravitation = 1.5f;
+		get_KiwiScritpt.animation.CrossFade("HighJump");
+		get_KiwiScritpt.Jump = 3;
+		get_KiwiScritpt.AgainstWall = 0;
+		// The hidden object must start inactive in the scene.
+		HiddenObject.active = true;
+		Status = 1;
+		}
+		} 
+	}}
