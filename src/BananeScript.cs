@@ -144,7 +144,7 @@ HuntPlayer=0;
 }
 
 
-void EnemyDeath()
+public void EnemyDeath()
 	{
 	KiwiScript DasKiwiScript= (KiwiScript) PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
 	GameObject instFruit;
