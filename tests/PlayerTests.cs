@@ -149,7 +149,8 @@ public class PlayerTests : Play
 		Hurt();
 		Hurt();
 		Hurt();
-		Assert.True(Obj("KiwiFruitHUD").active && Obj("KiwiFruitDisplay1").active);
+		Run("60");
+		Assert.True(Obj("KiwiFruitHUD").active && Obj("KiwiFruitDisplay1").active && !Obj("KiwiFruitDisplay2").active);
 		Hurt();
 		Assert.Equal(0, Kiwi.HP);
 		Assert.True(Obj("GameOver").active && Get<GUITexture>("GameOver").color.a > 0.9f);
