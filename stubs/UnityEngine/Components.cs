@@ -101,11 +101,11 @@ namespace UnityEngine
 
 	public sealed class Collision
 	{
-		public Collision(Collider other) { collider = other; }
+		readonly Collider other;
 
-		public Collider collider { get; }
-		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
+		public Collision(Collider other) { this.other = other; }
+
+		public GameObject gameObject => other.gameObject;
 	}
 
 	public class Texture : Object

@@ -96,8 +96,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			Vector3 f = forward.normalized;
@@ -140,8 +138,6 @@ namespace UnityEngine
 			}
 			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb).Normalized();
 		}
-
-		public override string ToString() => eulerAngles.ToString();
 	}
 
 	public struct Color
