@@ -48,7 +48,7 @@ public static class Host
 	{
 		foreach ((GameObject self, GameObject other) in new[] { (c.a, c.b), (c.b, c.a) })
 		{
-			if (!self.active || self == null || other == null) continue;
+			if (!self.active) continue;
 			if (c.trigger) self.SendMessage("OnTrigger" + phase, ColliderOf(other));
 			else self.SendMessage("OnCollision" + phase, new Collision(ColliderOf(other)));
 		}

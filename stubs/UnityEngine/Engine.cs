@@ -98,7 +98,7 @@ namespace UnityEngine
 			contacts?.Invoke();
 			foreach (Rigidbody r in objects.Where(o => o.active).Select(o => o.rigidbody).Where(r => r != null))
 				r.transform.position += r.velocity * deltaTime;
-			foreach (MonoBehaviour b in Running().Where(b => b.started)) if (b.gameObject.active && b.enabled) b.Call("Update");
+			foreach (MonoBehaviour b in Running().Where(b => b.started)) b.Call("Update");
 			foreach (MonoBehaviour b in Running()) b.RunCoroutines();
 			GUI.drawn.Clear();
 			foreach (MonoBehaviour b in Running()) b.Call("OnGUI");
