@@ -23,6 +23,8 @@ public class PickupTests : Play
 	[Fact]
 	public void PickupsCountOnceAndOnlyForThePlayer()
 	{
+		Run("1", "enter Coin1", "touch Banane", "1");
+		Assert.True(Kiwi.Coins == 0 && Kiwi.HP == 3);
 		Begin();
 		Run("enter Coin1 Banane", "enter Grape1 Chicken", "enter Lamp1 Banane", "enter Token1 Banane", "enter KiwiFruit Banane", "enter CageKey Banane", "1");
 		Assert.True(Kiwi.Coins == 0 && Kiwi.Grapes == 0 && Kiwi.Lamps == 0 && Kiwi.TokenK == 0 && Kiwi.HP == 3);

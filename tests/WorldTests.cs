@@ -109,6 +109,10 @@ public class WorldTests : Play
 	{
 		Begin();
 		CameraScript cam = Get<CameraScript>("MainCam");
+		Run("600 W");
+		Transform kiwi = Obj("kiwi").transform;
+		Assert.Equal(kiwi.position + new Vector3(0, 4, -8), cam.transform.position);
+		Assert.Equal((kiwi.position - cam.transform.position).normalized, cam.transform.forward);
 		Run("1 RightArrow", "1 RightArrow", "1 RightArrow");
 		Assert.Same(cam.Position4, cam.targetposition);
 		Run("1 RightArrow");
@@ -120,8 +124,7 @@ public class WorldTests : Play
 		Vector3 from = cam.transform.position;
 		Run("1");
 		Assert.Equal(5 / 60f, (cam.transform.position - from).magnitude, 4);
-		Vector3 look = (Obj("kiwi").transform.position - cam.transform.position).normalized;
-		Assert.Equal(look, cam.transform.forward);
+		Assert.Equal((kiwi.position - cam.transform.position).normalized, cam.transform.forward);
 		from = Obj("CameraPositions").transform.position;
 		Run("enter Cave", "1 E", "2");
 		Assert.Equal(1, (Obj("CameraPositions").transform.position - from).magnitude, 3);

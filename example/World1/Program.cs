@@ -43,12 +43,12 @@ public static class Host
 
 	static Collider ColliderOf(GameObject o) => o.GetComponent<Collider>() ?? o.AddComponent<Collider>();
 
-	// Sends a contact message to the scripts on both objects, each with the other's collider.
+	// While both objects are active, sends a contact message to the scripts on both, each with the other's collider.
 	static void Message(Contact c, string phase)
 	{
+		if (!c.a.active || !c.b.active) return;
 		foreach ((GameObject self, GameObject other) in new[] { (c.a, c.b), (c.b, c.a) })
 		{
-			if (!self.active) continue;
 			if (c.trigger) self.SendMessage("OnTrigger" + phase, ColliderOf(other));
 			else self.SendMessage("OnCollision" + phase, new Collision(ColliderOf(other)));
 		}

@@ -55,6 +55,7 @@ public static class World1
 		Transform[] positions = new[] { (0, -8), (8, 0), (0, 8), (-8, 0) }.Select((p, n) => O("Position" + (n + 1), p.Item1, 4, p.Item2, parent: cameraPositions).transform).ToArray();
 		GameObject mainCam = Cam("MainCam");
 		mainCam.tag = "MainCamera";
+		mainCam.transform.parent = cameraPositions.transform;
 		mainCam.transform.position = positions[0].position;
 		C<CameraScript>(mainCam, c => { c.target = kiwi.transform; c.Position1 = positions[0]; c.Position2 = positions[1]; c.Position3 = positions[2]; c.Position4 = positions[3]; });
 		C<CursorScript>(O("Cursor"));
