@@ -113,7 +113,7 @@ KiwiScript DasKiwiScript= (KiwiScript) PlayerObject.gameObject.GetComponent(type
 	
 	animation.CrossFade("Death");
 	Status=2;
-	Destroy(gameObject);
+	Destroy(gameObject, animation["Death"].length / animation["Death"].speed);
 	}
 }
 

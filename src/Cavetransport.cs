@@ -42,8 +42,8 @@ public class Cavetransport : MonoBehaviour {
 	}
 	
 	public void  OnTriggerStay (Collider col){
-		// GetKeyDown inside OnTriggerStay can miss presses on frames with no physics step.
-		if(col.gameObject.tag == "Player" && Input.GetKeyDown(KeyCode.E)){
+		// GetKey, as a key-down frame may have no physics step to call OnTriggerStay.
+		if(col.gameObject.tag == "Player" && Input.GetKey(KeyCode.E)){
 		KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
 		// Movement state is cleared and Cutscene is set so the player cannot act during the
 		// transfer.

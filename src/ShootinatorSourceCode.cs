@@ -30,7 +30,7 @@ public class ShootinatorSourceCode : MonoBehaviour {
 	if (col.tag=="Player" && Status<1)
 	{
 	Controls.active=true;
-	if (Status<1 && Input.GetKeyDown(KeyCode.E))
+	if (Status<1 && Input.GetKey(KeyCode.E))
 	{
 	PlayGame();
 	Controls.active=false;

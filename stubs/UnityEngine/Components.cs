@@ -14,6 +14,8 @@ namespace UnityEngine
 	public sealed class AnimationState
 	{
 		public float speed = 1;
+		// Seconds at speed 1; the blank placeholder clips have none.
+		public float length;
 	}
 
 	public sealed class Animation : Behaviour

@@ -65,7 +65,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly List<Object> destroyQueue = new List<Object>();
+		internal static readonly List<(Object obj, float t)> destroyQueue = new List<(Object, float)>();
 		internal static string pendingLevel;
 
 		// Builds a level by name; given by the host.
@@ -102,8 +102,9 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Running()) b.RunCoroutines();
 			GUI.drawn.Clear();
 			foreach (MonoBehaviour b in Running()) b.Call("OnGUI");
-			foreach (Object o in destroyQueue.ToArray()) Remove(o);
-			destroyQueue.Clear();
+			for (int i = 0; i < destroyQueue.Count; i++) destroyQueue[i] = (destroyQueue[i].obj, destroyQueue[i].t - deltaTime);
+			foreach ((Object o, float t) in destroyQueue.Where(d => d.t <= 0).ToArray()) Remove(o);
+			destroyQueue.RemoveAll(d => d.t <= 0);
 			if (pendingLevel != null) LoadLevel(pendingLevel);
 		}
 
