@@ -43,7 +43,7 @@ namespace UnityEngine
 		internal override void CopyFrom(Component source)
 		{
 			Animation a = (Animation)source;
-			states = a.states.ToDictionary(s => s.Key, s => new AnimationState { speed = s.Value.speed });
+			states = a.states.ToDictionary(s => s.Key, s => new AnimationState { speed = s.Value.speed, length = s.Value.length });
 			playing = a.playing;
 		}
 	}
