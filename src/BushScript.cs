@@ -19,8 +19,7 @@ public class BushScript : MonoBehaviour {
 		if(col.gameObject.tag == "Player"){
 		KiwiScript get_KiwiScritpt = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
 		if(get_KiwiScritpt.Attack == 2){
-		GameObject Clone;
-		Clone = Instantiate(AnimationPrefab, transform.position, AnimationPrefab.transform.rotation) as GameObject;
+		Instantiate(AnimationPrefab, transform.position, AnimationPrefab.transform.rotation);
 		// The effect prefab is spawned before the bush is destroyed, using the prefab's own
 		// rotation.
 		Destroy(gameObject);

@@ -51,9 +51,8 @@ public class Cavetransport : MonoBehaviour {
 		get_KiwiScript.Jump = 0;
 		get_KiwiScript.Attack = 0;
 		get_KiwiScript.Cutscene = 1;
-		GameObject Clone;
 		// The effect is placed at the old position, before the player is moved.
-		Clone = Instantiate(AnimationPrefab, PlayerObject.transform.position, PlayerObject.transform.rotation) as GameObject;
+		Instantiate(AnimationPrefab, PlayerObject.transform.position, PlayerObject.transform.rotation);
 		PlayerObject.transform.position = ZielTransform.position;
 		PlayerObject.transform.rotation = ZielTransform.rotation;
 		PlayerObject.transform.rigidbody.velocity = Vector3.zero;

@@ -29,8 +29,7 @@ public class HatScript : MonoBehaviour {
 		// Status makes the break happen only once, even though OnCollisionStay fires every frame.
 		if(get_KiwiScritpt.Attack == 2 && Status == 0){
 		BreakingSound.Play();
-		GameObject Clone;
-		Clone = Instantiate(AnimationPrefab, transform.position, AnimationPrefab.transform.rotation) as GameObject;
+		Instantiate(AnimationPrefab, transform.position, AnimationPrefab.transform.rotation);
 		Destroy(Walls.gameObject);
 		DachFall = 2;
 		// Attack is reset and the player is launched into a high jump off the broken hat.
