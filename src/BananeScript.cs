@@ -173,7 +173,7 @@ public void EnemyDeath()
 	instFruit = (GameObject) Instantiate(KiwiFruitPrefab, transform.position, KiwiFruitPrefab.transform.rotation); 
 	Vector3 fruitPosition = instFruit.transform.position;
 	// The fruit keeps the enemy's x and z but is placed at a fixed height.
-	fruitPosition.y=(44.937f); 
+	fruitPosition.y=44.937f; 
 	instFruit.transform.position = fruitPosition;
 	Status=1;
 	}

@@ -20,35 +20,10 @@ public class Bounceshroom : MonoBehaviour {
 		// Growth phase: each frame adds the remaining boost to X and Z, and the boost falls by 4
 		// per second, so 0.25 lasts about 0.0625 s.
 		if(ShroomPlusSize > 0){
-			float tempZ = Shroom.transform.localScale.z + ShroomPlusSize;
-			Vector3 tempNewVec = Shroom.transform.localScale;
-			Vector3 tempNewVecTemp = tempNewVec;
-			tempNewVecTemp.z = tempZ;
-			tempNewVec = tempNewVecTemp;
-			Shroom.transform.localScale = tempNewVec;
-			
-			// This writes the same Z value again, so the scale does not change here.
-			float resultZ = tempZ;
-			Vector3 resultNewVec = Shroom.transform.localScale;
-			Vector3 resultNewVecTemp = resultNewVec;
-			resultNewVecTemp.z = resultZ;
-			resultNewVec = resultNewVecTemp;
-			Shroom.transform.localScale = resultNewVec;
-			
-			
-			float tempX = Shroom.transform.localScale.x + ShroomPlusSize;
-			Vector3 tempNewVec2 = Shroom.transform.localScale;
-			Vector3 tempNewVecTemp2 = tempNewVec2;
-			tempNewVecTemp2.x = tempX;
-			tempNewVec2 = tempNewVecTemp2;
-			Shroom.transform.localScale = tempNewVec2;
-			
-			float resultX = tempX;
-			Vector3 resultNewVec2 = Shroom.transform.localScale;
-			Vector3 resultNewVecTemp2 = resultNewVec2;
-			resultNewVecTemp2.x = resultX;
-			resultNewVec2 = resultNewVecTemp2;
-			Shroom.transform.localScale = resultNewVec2;
+			Vector3 newScale = Shroom.transform.localScale;
+			newScale.z += ShroomPlusSize;
+			newScale.x += ShroomPlusSize;
+			Shroom.transform.localScale = newScale;
 			
 			// Once this reaches zero or below, the else branch shrinks the mushroom back.
 			ShroomPlusSize = ShroomPlusSize -4 * Time.deltaTime;
@@ -56,34 +31,16 @@ public class Bounceshroom : MonoBehaviour {
 		else {
 			// Only X is tested, so Z is assumed to grow and shrink by the same amount as X.
 			if(Shroom.transform.localScale.x > OriginalX){
-			float newScaleX = Shroom.transform.localScale.x - 4 * Time.deltaTime;
-			Vector3 resultNewVecX = Shroom.transform.localScale;
-			Vector3 resultNewVecTempX = resultNewVecX;
-			resultNewVecTempX.x = newScaleX;
-			resultNewVecX = resultNewVecTempX;
-			Shroom.transform.localScale = resultNewVecX;
-			
-			float newScaleZ = Shroom.transform.localScale.z - 4 * Time.deltaTime;
-			Vector3 resultNewVecZ = Shroom.transform.localScale;
-			Vector3 resultNewVecTempZ = resultNewVecZ;
-			resultNewVecTempZ.z = newScaleZ;
-			resultNewVecZ = resultNewVecTempZ;
-			Shroom.transform.localScale = resultNewVecZ;
+			Vector3 newScale = Shroom.transform.localScale;
+			newScale.x -= 4 * Time.deltaTime;
+			newScale.z -= 4 * Time.deltaTime;
+			Shroom.transform.localScale = newScale;
 			}
 				else {
-				float temp = OriginalX;
-				Vector3 resultNewVec = Shroom.transform.localScale;
-				Vector3 resultNewVecTemp = resultNewVec;
-				resultNewVecTemp.x = temp;
-				resultNewVec = resultNewVecTemp;
-				Shroom.transform.localScale = resultNewVec;
-				
-				float temp2 = OriginalZ;
-				Vector3 resultNewVec2 = Shroom.transform.localScale;
-				Vector3 resultNewVecTemp2 = resultNewVec2;
-				resultNewVecTemp2.z = temp2;
-				resultNewVec2 = resultNewVecTemp2;
-				Shroom.transform.localScale = resultNewVec2;
+				Vector3 newScale = Shroom.transform.localScale;
+				newScale.x = OriginalX;
+				newScale.z = OriginalZ;
+				Shroom.transform.localScale = newScale;
 				}
 		}
 	}

@@ -16,10 +16,9 @@ public class DeadKingMelon : MonoBehaviour {
 		// drift.
 		if(dir == 0){
 		if(Wait > 0){
-		float newpos = transform.position.y + 4 * Time.deltaTime;
-		Vector3 tempnewpos = transform.position;
-		tempnewpos.y = newpos;
-		transform.position = tempnewpos;
+		Vector3 position = transform.position;
+		position.y += 4 * Time.deltaTime;
+		transform.position = position;
 		Wait-= 40 * Time.deltaTime;
 		}
 		else{
@@ -30,10 +29,9 @@ public class DeadKingMelon : MonoBehaviour {
 		
 		else if(dir == 1){
 		if(Wait > 0){
-		float newpos = transform.position.y - 1 * Time.deltaTime;
-		Vector3 tempnewpos = transform.position;
-		tempnewpos.y = newpos;
-		transform.position = tempnewpos;
+		Vector3 position = transform.position;
+		position.y -= 1 * Time.deltaTime;
+		transform.position = position;
 		Wait-= 10 * Time.deltaTime;
 		}
 		

@@ -95,9 +95,8 @@ public class DialougeScript : MonoBehaviour
 				// 0.1 s before popping back up.
 				MugJumpWait  -= 10 * Time.deltaTime;			
 				if(MugJumpWait < 0){
-					float z = NPCMug.transform.position.y + 0.005f;
 					Vector3 position = NPCMug.transform.position;
-					position.y = z;
+					position.y += 0.005f;
 					NPCMug.transform.position = position;
 					MugJump = 0;
 				}
@@ -158,9 +157,8 @@ public class DialougeScript : MonoBehaviour
 			if(MugJump == 1){
 				MugJumpWait  -= 10 * Time.deltaTime;			
 				if(MugJumpWait < 0){
-					float z = KiwiMug.transform.position.y + 0.005f;
 					Vector3 position = KiwiMug.transform.position;
-					position.y = z;
+					position.y += 0.005f;
 					KiwiMug.transform.position = position;
 					MugJump = 0;
 				}
@@ -228,9 +226,8 @@ public class DialougeScript : MonoBehaviour
 		SpeechSoundWait -= 10 * Time.deltaTime;
 		if(SpeechSoundWait < 0){
 			if(MugJump == 0){
-				float z = KiwiMug.transform.position.y - 0.005f;
 				Vector3 position = KiwiMug.transform.position;
-				position.y = z;
+				position.y -= 0.005f;
 				KiwiMug.transform.position = position;
 				MugJump = 1;
 				MugJumpWait = 1;
@@ -261,9 +258,8 @@ public class DialougeScript : MonoBehaviour
 		SpeechSoundWait -= 10 * Time.deltaTime;
 		if(SpeechSoundWait < 0){
 			if(MugJump == 0){
-				float z = NPCMug.transform.position.y - 0.005f;
 				Vector3 position = NPCMug.transform.position;
-				position.y = z;
+				position.y -= 0.005f;
 				NPCMug.transform.position = position;
 				MugJump = 1;
 				MugJumpWait = 1;

@@ -19,11 +19,9 @@ public class Fading : MonoBehaviour
 
 		for(float t = 0; t < 1.0f; t += Time.deltaTime * speed)
 		{
-			Color tempNewVec = myGUItexture.color;
-			Color tempNewVecTemp = tempNewVec;
-			tempNewVecTemp.a = Mathf.Lerp(startLevel, endLevel, t);
-			tempNewVec = tempNewVecTemp;
-			myGUItexture.color = tempNewVec;
+			Color color = myGUItexture.color;
+			color.a = Mathf.Lerp(startLevel, endLevel, t);
+			myGUItexture.color = color;
 
 			yield return null;
 			

@@ -138,9 +138,8 @@ public class FinalCutscene : MonoBehaviour
 				CamShow -= 1 * Time.deltaTime;
 				// Raises the object 100 units per second for the two seconds of step 6 before it
 				// is destroyed.
-				float z =KingMelon1.position.y + 100 * Time.deltaTime;
 				Vector3 position = KingMelon1.position;
-				position.y = z;
+				position.y += 100 * Time.deltaTime;
 				KingMelon1.position = position;
 			} else {
 				SpeakingSteps = 7;

@@ -78,9 +78,8 @@ public class FirstCutscene : MonoBehaviour
 				// Mug stays lowered about 0.1 s: MugJumpWait 1 minus 10 per second.
 				MugJumpWait  -= 10 * Time.deltaTime;			
 				if(MugJumpWait < 0){
-					float z = NPCMug.transform.position.y + 0.005f;
 					Vector3 position = NPCMug.transform.position;
-					position.y = z;
+					position.y += 0.005f;
 					NPCMug.transform.position = position;
 					MugJump = 0;
 				}
@@ -127,9 +126,8 @@ public class FirstCutscene : MonoBehaviour
 			if(MugJump == 1){
 				MugJumpWait  -= 10 * Time.deltaTime;			
 				if(MugJumpWait < 0){
-					float z = KiwiMug.transform.position.y + 0.005f;
 					Vector3 position = KiwiMug.transform.position;
-					position.y = z;
+					position.y += 0.005f;
 					KiwiMug.transform.position = position;
 					MugJump = 0;
 				}
@@ -197,9 +195,8 @@ public class FirstCutscene : MonoBehaviour
 		SpeechSoundWait -= 10 * Time.deltaTime;
 		if(SpeechSoundWait < 0){
 			if(MugJump == 0){
-				float z = KiwiMug.transform.position.y - 0.005f;
 				Vector3 position = KiwiMug.transform.position;
-				position.y = z;
+				position.y -= 0.005f;
 				KiwiMug.transform.position = position;
 				MugJump = 1;
 				MugJumpWait = 1;
@@ -234,9 +231,8 @@ public class FirstCutscene : MonoBehaviour
 		SpeechSoundWait -= 10 * Time.deltaTime;
 		if(SpeechSoundWait < 0){
 			if(MugJump == 0){
-				float z = NPCMug.transform.position.y - 0.005f;
 				Vector3 position = NPCMug.transform.position;
-				position.y = z;
+				position.y -= 0.005f;
 				NPCMug.transform.position = position;
 				MugJump = 1;
 				MugJumpWait = 1;

@@ -19,11 +19,9 @@ public class GameOverFade : MonoBehaviour
 		// The loop ends below t = 1, so the final alpha may stop just short of the end level.
 		for(float t = 0.0f; t < 1.0f; t += Time.deltaTime * speed)
 		{
-			Color tempNewVec = myGUItexture.color;
-			Color tempNewVecTemp = tempNewVec;
-			tempNewVecTemp.a = Mathf.Lerp(startLevel, endLevel, t);
-			tempNewVec = tempNewVecTemp;
-			myGUItexture.color = tempNewVec;
+			Color color = myGUItexture.color;
+			color.a = Mathf.Lerp(startLevel, endLevel, t);
+			myGUItexture.color = color;
 			
 			yield return null;
 		}

@@ -56,9 +56,8 @@ public class GameStartScript : MonoBehaviour
 		}
 		// Move 2 only stops the downward drift; nothing else reads it here.
 		if(Move == 1){
-			float z = transform.position.y - 2 * Time.deltaTime;
 			Vector3 position = transform.position;
-			position.y = z;
+			position.y -= 2 * Time.deltaTime;
 			transform.position = position;
 			
 		}

@@ -16,10 +16,9 @@ public class HatScript : MonoBehaviour {
 		// 3.3 units.
 		if(DachFall > 0){
 		DachFall -= 6 * Time.deltaTime;
-		float newpos = Dach.position.y - 10 * Time.deltaTime;
-		Vector3 tempnewpos = Dach.position;
-		tempnewpos.y = newpos;
-		Dach.position = tempnewpos;
+		Vector3 position = Dach.position;
+		position.y -= 10 * Time.deltaTime;
+		Dach.position = position;
 		}
 	}
 	

@@ -10,15 +10,10 @@ public class IntroFade : MonoBehaviour {
 	}
 
 	public void Update (){
-		float newScaleX = transform.localScale.x + 1 * Time.deltaTime;
-		Vector3 tempScaleX = transform.localScale;
-		tempScaleX.x = newScaleX;
-		transform.localScale = tempScaleX;
-		
-		float newScaleZ = transform.localScale.z + 1 * Time.deltaTime;
-		Vector3 tempScaleZ = transform.localScale;
-		tempScaleZ.z = newScaleZ;
-		transform.localScale = tempScaleZ;
+		Vector3 newScale = transform.localScale;
+		newScale.x += 1 * Time.deltaTime;
+		newScale.z += 1 * Time.deltaTime;
+		transform.localScale = newScale;
 		
 		Wait-= 2 * Time.deltaTime;
 		if(Wait < 0)Destroy(gameObject);

@@ -154,9 +154,8 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 				{
 					// Undoes the 0.005 drop made in Speech2, so the portrait bobs back to its
 					// starting height once MugJumpWait (1 at 10 per second, about 0.1 s) runs out.
-					float mugY = NPCMug.transform.position.y + 0.005f;
 					Vector3 mugPosition = NPCMug.transform.position;
-					mugPosition.y = mugY;
+					mugPosition.y += 0.005f;
 					NPCMug.transform.position = mugPosition;
 					MugJump = 0;
 				}
@@ -240,9 +239,8 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 		{
 			if (MugJump == 0)
 			{
-				float mugY = NPCMug.transform.position.y - 0.005f;
 				Vector3 mugPosition = NPCMug.transform.position;
-				mugPosition.y = mugY;
+				mugPosition.y -= 0.005f;
 				NPCMug.transform.position = mugPosition;
 				MugJump = 1;
 				MugJumpWait = 1f;

@@ -257,14 +257,12 @@ public class KiwiScript : MonoBehaviour
             // vectors that stay level for camera-relative movement.
             TargetTransform.position = Camera.main.transform.position;
             TargetTransform.rotation = Camera.main.transform.rotation;
-            int z = 0;
-            Quaternion tmp = TargetTransform.rotation;
-            tmp.z = z;
-            TargetTransform.rotation = tmp;
-            int x = 0;
-            Quaternion val = TargetTransform.rotation;
-            val.x = x;
-            TargetTransform.rotation = val;
+            Quaternion rot = TargetTransform.rotation;
+            rot.z = 0;
+            TargetTransform.rotation = rot;
+            rot = TargetTransform.rotation;
+            rot.x = 0;
+            TargetTransform.rotation = rot;
             // Priority order: knockback, attack, active jump, ground, air. Each handler returns so
             // only one runs per frame.
             if (HitWait > 0)
