@@ -45,17 +45,17 @@ public class Bounceshroom : MonoBehaviour {
 		}
 	}
 	public void  OnCollisionEnter (Collision col){
-		KiwiScript get_KiwiScritpt = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+		KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
 		// Bounces only when Jump is 0, so a player already in a jump or bounce does not retrigger
 		// it.
-		if(col.gameObject.tag == "Player" && get_KiwiScritpt.Jump == 0){
+		if(col.gameObject.tag == "Player" && Kiwi.Jump == 0){
 			ShroomPlusSize = 0.25f;
 			Shroom.animation.CrossFade("Animation");
-			get_KiwiScritpt.OnGround = 0;
-			get_KiwiScritpt.Gravitation = 2;
-			get_KiwiScritpt.FallDamage = 0;
-			get_KiwiScritpt.Jump = 2;
-			get_KiwiScritpt.Jump2Sound.Play();
+			Kiwi.OnGround = 0;
+			Kiwi.Gravitation = 2;
+			Kiwi.FallDamage = 0;
+			Kiwi.Jump = 2;
+			Kiwi.Jump2Sound.Play();
 			// Velocity is cleared so that the bounce height does not depend on the fall speed.
 			PlayerObject.transform.rigidbody.velocity = Vector3.zero;
 		} 

@@ -17,8 +17,8 @@ public class BushScript : MonoBehaviour {
 	/// </summary>
 	public void  OnTriggerStay (Collider col){
 		if(col.gameObject.tag == "Player"){
-		KiwiScript get_KiwiScritpt = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
-		if(get_KiwiScritpt.Attack == 2){
+		KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+		if(Kiwi.Attack == 2){
 		Instantiate(AnimationPrefab, transform.position, AnimationPrefab.transform.rotation);
 		// The effect prefab is spawned before the bush is destroyed, using the prefab's own
 		// rotation.

@@ -21,8 +21,8 @@ public class CageKeyScript : MonoBehaviour {
 		if (col.gameObject.tag == "Player" && Collected == 0)   
 		{
 		       Collected = 1;
-			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
-			get_KiwiScript.CoinCollectSound.Play();
+			KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			Kiwi.CoinCollectSound.Play();
 			
 			// The cutscene and explosion objects must start inactive in the scene; this enables
 			// them.

@@ -27,15 +27,15 @@ public class Cavetransport : MonoBehaviour {
 			// Runs once, when the countdown crosses zero, handing control back to the player and
 			// the main camera.
 			if(Wait <= 0){
-			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
-			get_KiwiScript.Cutscene = 0;
+			KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			Kiwi.Cutscene = 0;
 			PlayerObject.animation.CrossFade("Idle");
 			MainCam.active = true;
 			CaveCam.active = false;
 			
-			DayNightCycle get_DayNightCycle = (DayNightCycle)DayNightObject.gameObject.GetComponent(typeof(DayNightCycle));
+			DayNightCycle DayNight = (DayNightCycle)DayNightObject.gameObject.GetComponent(typeof(DayNightCycle));
 			// The time of day changes only after the short delay, not at the moment of teleport.
-			get_DayNightCycle.DayTime = NewDayTime;
+			DayNight.DayTime = NewDayTime;
 			}
 			}
 		
@@ -44,13 +44,13 @@ public class Cavetransport : MonoBehaviour {
 	public void  OnTriggerStay (Collider col){
 		// GetKey, as a key-down frame may have no physics step to call OnTriggerStay.
 		if(col.gameObject.tag == "Player" && Input.GetKey(KeyCode.E)){
-		KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+		KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
 		// Movement state is cleared and Cutscene is set so the player cannot act during the
 		// transfer.
-		get_KiwiScript.Gravitation = 0;
-		get_KiwiScript.Jump = 0;
-		get_KiwiScript.Attack = 0;
-		get_KiwiScript.Cutscene = 1;
+		Kiwi.Gravitation = 0;
+		Kiwi.Jump = 0;
+		Kiwi.Attack = 0;
+		Kiwi.Cutscene = 1;
 		// The effect is placed at the old position, before the player is moved.
 		Instantiate(AnimationPrefab, PlayerObject.transform.position, PlayerObject.transform.rotation);
 		PlayerObject.transform.position = ZielTransform.position;

@@ -17,12 +17,12 @@ public class CoinScript : MonoBehaviour {
 		if (col.gameObject.tag == "Player" && Collected == 0)   
 		   {
 		        Collected = 1;
-			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
-			get_KiwiScript.CoinCollectSound.Play();
+			KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			Kiwi.CoinCollectSound.Play();
 			// Coins is incremented before CheckCoins so the check sees the new total.
-			get_KiwiScript.Coins+=1;
+			Kiwi.Coins+=1;
 			Debug.Log("Countedonce");
-			get_KiwiScript.CheckCoins();
+			Kiwi.CheckCoins();
 				Destroy(gameObject);
 			}
 		}

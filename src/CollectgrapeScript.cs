@@ -16,12 +16,12 @@ public class CollectgrapeScript : MonoBehaviour {
 		if (col.gameObject.tag == "Player" && Collected == 0)   //Nur der Spieler soll kollidieren. 
 		   {
 		        Collected = 1;
-			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
-			get_KiwiScript.GrapeCollectSound.Play();
+			KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			Kiwi.GrapeCollectSound.Play();
 			// Grapes must be incremented before CheckGrapes reads it.
-			get_KiwiScript.Grapes+=1;
+			Kiwi.Grapes+=1;
 			Debug.Log("Countedonce");
-			get_KiwiScript.CheckGrapes();
+			Kiwi.CheckGrapes();
 				Destroy(gameObject);
 			}
 		}

@@ -70,8 +70,8 @@ public class CutsceneScript : MonoBehaviour {
 		KingMelonInsults KingMelonInsultsOn= (KingMelonInsults) KingMelonInsultsObject.gameObject.GetComponent(typeof(KingMelonInsults));
 		KingMelonInsultsOn.InsultStop();
 		
-		DialougeScript DasDialogSciprtAus=(DialougeScript) OldDialogObject.gameObject.GetComponent(typeof(DialougeScript));
-		DasDialogSciprtAus.Status=1;
+		DialougeScript DasDialogScriptAus=(DialougeScript) OldDialogObject.gameObject.GetComponent(typeof(DialougeScript));
+		DasDialogScriptAus.Status=1;
 		
 		// Cutscene 1 freezes the player and pauses enemies, which only move while Cutscene is 0.
 		DasKiwiScript.Cutscene=1;

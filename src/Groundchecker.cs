@@ -19,24 +19,24 @@ public class Groundchecker : MonoBehaviour
     {
 		
 		if(col.gameObject.tag=="ground"){
-			KiwiScript KiwiName = Kiwi.gameObject.GetComponent (typeof(KiwiScript)) as KiwiScript;			
-			if (KiwiName.Attack==0)
+			KiwiScript DasKiwiScript = Kiwi.gameObject.GetComponent (typeof(KiwiScript)) as KiwiScript;			
+			if (DasKiwiScript.Attack==0)
 			{
 				Kiwi.rigidbody.velocity = Vector3.zero;
-				KiwiName.OnGround = 1;
+				DasKiwiScript.OnGround = 1;
 				// A FallDamage above 7 costs one HP and bounces the player up; it is reset to 0 on
 				// every grounded contact either way.
-				if(KiwiName.FallDamage>7){
+				if(DasKiwiScript.FallDamage>7){
 					Debug.Log("AUTSCH");
-					KiwiName.OnGround = 0;
-					KiwiName.Gravitation = 0.8f;
-					KiwiName.Jump = 3;
-					KiwiName.HitWait = 3;
-					KiwiName.HP = KiwiName.HP - 1;
-					KiwiName.KiwiAutschSound.Play();
-					KiwiName.CheckHealt();
+					DasKiwiScript.OnGround = 0;
+					DasKiwiScript.Gravitation = 0.8f;
+					DasKiwiScript.Jump = 3;
+					DasKiwiScript.HitWait = 3;
+					DasKiwiScript.HP = DasKiwiScript.HP - 1;
+					DasKiwiScript.KiwiAutschSound.Play();
+					DasKiwiScript.CheckHealt();
 				}
-				KiwiName.FallDamage = 0;	
+				DasKiwiScript.FallDamage = 0;	
 			}	
 			
 		}
@@ -45,10 +45,10 @@ public class Groundchecker : MonoBehaviour
     {
 		
 		if(col.gameObject.tag=="ground"){
-			KiwiScript KiwiName = Kiwi.gameObject.GetComponent (typeof(KiwiScript)) as KiwiScript;
-			if (KiwiName.Attack==0)
+			KiwiScript DasKiwiScript = Kiwi.gameObject.GetComponent (typeof(KiwiScript)) as KiwiScript;
+			if (DasKiwiScript.Attack==0)
 			{
-				KiwiName.OnGround = 0;
+				DasKiwiScript.OnGround = 0;
 				Kiwi.animation.CrossFade("Fall");
 			}
 		

@@ -24,20 +24,20 @@ public class HatScript : MonoBehaviour {
 	
 	public void  OnCollisionStay (Collision col){
 		if(col.gameObject.tag == "Player"){
-		KiwiScript get_KiwiScritpt = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+		KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
 		// Status makes the break happen only once, even though OnCollisionStay fires every frame.
-		if(get_KiwiScritpt.Attack == 2 && Status == 0){
+		if(Kiwi.Attack == 2 && Status == 0){
 		BreakingSound.Play();
 		Instantiate(AnimationPrefab, transform.position, AnimationPrefab.transform.rotation);
 		Destroy(Walls.gameObject);
 		DachFall = 2;
 		// Attack is reset and the player is launched into a high jump off the broken hat.
-		get_KiwiScritpt.Attack = 0;
-		get_KiwiScritpt.OnGround = 0;
-		get_KiwiScritpt.Gravitation = 1.5f;
-		get_KiwiScritpt.animation.CrossFade("HighJump");
-		get_KiwiScritpt.Jump = 3;
-		get_KiwiScritpt.AgainstWall = 0;
+		Kiwi.Attack = 0;
+		Kiwi.OnGround = 0;
+		Kiwi.Gravitation = 1.5f;
+		Kiwi.animation.CrossFade("HighJump");
+		Kiwi.Jump = 3;
+		Kiwi.AgainstWall = 0;
 		// The hidden object must start inactive in the scene.
 		HiddenObject.active = true;
 		Status = 1;

@@ -21,11 +21,11 @@ public class KiwiFruitScript : MonoBehaviour {
 		if (col.gameObject.tag == "Player" && Collected == 0)   
 		   {
 		        Collected = 1;
-			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
-			get_KiwiScript.KiwiFruitSound.Play();
+			KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			Kiwi.KiwiFruitSound.Play();
 			// HP is raised before CheckHealt so the check sees the new value.
-			get_KiwiScript.HP+=1;
-			get_KiwiScript.CheckHealt();
+			Kiwi.HP+=1;
+			Kiwi.CheckHealt();
 				Destroy(gameObject);
 			}
 		}

@@ -30,11 +30,11 @@ public class LampScript : MonoBehaviour {
 		if (col.gameObject.tag == "Player" && Collected == 0)   
 		   {
 		        Collected = 1;
-			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
 			// Lamps must be incremented before CheckLamps reads it.
-			get_KiwiScript.Lamps+=1;
-				get_KiwiScript.CheckLamps();
-			get_KiwiScript.LampCollectSound.Play();
+			Kiwi.Lamps+=1;
+				Kiwi.CheckLamps();
+			Kiwi.LampCollectSound.Play();
 			        Destroy(gameObject);
 			}
 		}

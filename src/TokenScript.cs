@@ -19,16 +19,16 @@ public class TokenScript : MonoBehaviour {
 		if (col.gameObject.tag == "Player" && Collected == 0)   //Nur der Spieler soll kollidieren. 
 		   {
 		        Collected = 1;
-			KiwiScript get_KiwiScript = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
-			get_KiwiScript.TokenCollectSound.Play();
+			KiwiScript Kiwi = (KiwiScript)PlayerObject.gameObject.GetComponent(typeof(KiwiScript));
+			Kiwi.TokenCollectSound.Play();
 			// The token image is shown even when TokenNumber is outside 1 to 4.
 			MyTokenImage.active = true;
 			// TokenNumber 1 to 4 picks which letter flag is set; any other value sets none.
-			if(TokenNumber == 1)get_KiwiScript.TokenK = 1;
-			if(TokenNumber == 2)get_KiwiScript.TokenI = 1;
-			if(TokenNumber == 3)get_KiwiScript.TokenW = 1;
-			if(TokenNumber == 4)get_KiwiScript.TokenI2 = 1;
-			get_KiwiScript.CheckTokens();
+			if(TokenNumber == 1)Kiwi.TokenK = 1;
+			if(TokenNumber == 2)Kiwi.TokenI = 1;
+			if(TokenNumber == 3)Kiwi.TokenW = 1;
+			if(TokenNumber == 4)Kiwi.TokenI2 = 1;
+			Kiwi.CheckTokens();
 				Destroy(gameObject);
 			}
 		}

@@ -8,8 +8,8 @@ public class TorchFlame : MonoBehaviour {
 	}
 
 	public void Update (){
-		DayNightCycle get_DayNightCycle = (DayNightCycle)DayNightCycleObject.gameObject.GetComponent(typeof(DayNightCycle));
-		light.intensity = get_DayNightCycle.FackelLightIntensity;
+		DayNightCycle DayNight = (DayNightCycle)DayNightCycleObject.gameObject.GetComponent(typeof(DayNightCycle));
+		light.intensity = DayNight.FackelLightIntensity;
 		// Torches tagged "ZeldaTorch" are capped at intensity 1.2.
 		if(tag == "ZeldaTorch" && light.intensity > 1.2f)light.intensity = 1.2f;
 	}
