@@ -93,7 +93,7 @@ KiwiScript DasKiwiScript= (KiwiScript) PlayerObject.gameObject.GetComponent(type
 	if (DasKiwiScript.Attack==2)
 	EnemyDeath();
 	
-	else if (!(DasKiwiScript.invincibility >= 0 ))
+	else if (DasKiwiScript.invincibility < 0)
 	{
 	Debug.Log("AUTSCH");
 	AngriffQuietsch.Play();

@@ -1,18 +1,17 @@
-using System;
 using UnityEngine;
 
-[Serializable]
-public class KingMelonInsults : UnityEngine.MonoBehaviour
+[System.Serializable]
+public class KingMelonInsults : MonoBehaviour
 {
 	public int SpeakingSteps;
 
 	public int Status;
 
-	public UnityEngine.GUITexture NPCMug;
+	public GUITexture NPCMug;
 
-	public UnityEngine.GUITexture LowerTextBubble;
+	public GUITexture LowerTextBubble;
 
-	public UnityEngine.GUIStyle TextStyle;
+	public GUIStyle TextStyle;
 
 	public int sWidth;
 
@@ -40,11 +39,11 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 
 	public string String5;
 
-	public UnityEngine.AudioSource NPCSound1;
+	public AudioSource NPCSound1;
 
-	public UnityEngine.AudioSource NPCSound2;
+	public AudioSource NPCSound2;
 
-	public UnityEngine.AudioSource NPCSound3;
+	public AudioSource NPCSound3;
 
 	public float SpeechSoundWait;
 
@@ -60,8 +59,8 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 
 	public KingMelonInsults()
 	{
-		sWidth = UnityEngine.Screen.width;
-		sHeight = UnityEngine.Screen.height;
+		sWidth = Screen.width;
+		sHeight = Screen.height;
 		TypedString = string.Empty;
 		FinalString = string.Empty;
 		i = 1;
@@ -89,13 +88,13 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 		{
 			// Wait counts down at 2 per second, so the initial 80 gives roughly 40 seconds between
 			// taunts.
-			Wait -= 2f * UnityEngine.Time.deltaTime;
-			if (!(Wait >= 0.0f))
+			Wait -= 2f * Time.deltaTime;
+			if (Wait < 0)
 			{
 				SpeakingSteps = 1;
 				// Random.Range with ints excludes the upper bound, so index is 1 to 5 and each of
 				// String1..String5 can be picked.
-				int index = UnityEngine.Random.Range(1, 6);
+				int index = Random.Range(1, 6);
 				if (index == 1)
 				{
 					FinalString = String1;
@@ -133,7 +132,7 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 			// first cycle they stay at or below zero and these delays are skipped.
 			if (GoalShow > 0)
 			{
-				GoalShow -= 1 * UnityEngine.Time.deltaTime;
+				GoalShow -= 1 * Time.deltaTime;
 			}
 			else
 			{
@@ -149,8 +148,8 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 		{
 			if (MugJump == 1)
 			{
-				MugJumpWait -= 10 * UnityEngine.Time.deltaTime;
-				if (!(MugJumpWait >= 0.0f))
+				MugJumpWait -= 10 * Time.deltaTime;
+				if (MugJumpWait < 0)
 				{
 					// Undoes the 0.005 drop made in Speech2, so the portrait bobs back to its
 					// starting height once MugJumpWait (1 at 10 per second, about 0.1 s) runs out.
@@ -175,12 +174,12 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 
 				// At 350 per second, TypeWait passes 8 after about 0.023 seconds, so roughly 43
 				// letters per second at a steady frame rate.
-				TypeWait += 350 * UnityEngine.Time.deltaTime;
+				TypeWait += 350 * Time.deltaTime;
 			}
 			else
 			{
-				Wait -= 2f * UnityEngine.Time.deltaTime;
-				if (!(Wait >= 0.0f))
+				Wait -= 2f * Time.deltaTime;
+				if (Wait < 0)
 				{
 					SpeakingSteps = 3;
 				}
@@ -200,7 +199,7 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 		{
 			if (PriceShow > 0)
 			{
-				PriceShow -= 1 * UnityEngine.Time.deltaTime;
+				PriceShow -= 1 * Time.deltaTime;
 			}
 			else
 			{
@@ -219,23 +218,23 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		sWidth = UnityEngine.Screen.width;
-		sHeight = UnityEngine.Screen.height;
+		sWidth = Screen.width;
+		sHeight = Screen.height;
 		if (SpeakingSteps == 5)
 		{
-			UnityEngine.GUI.Box(new Rect(60f, 5f, sWidth - 200, sHeight), TypedString, TextStyle);
+			GUI.Box(new Rect(60f, 5f, sWidth - 200, sHeight), TypedString, TextStyle);
 		}
 
 		if (SpeakingSteps == 2)
 		{
-			UnityEngine.GUI.Box(new Rect(130f, 400f, sWidth - 200, sHeight), TypedString, TextStyle);
+			GUI.Box(new Rect(130f, 400f, sWidth - 200, sHeight), TypedString, TextStyle);
 		}
 	}
 
 	public virtual void Speech2()
 	{
-		SpeechSoundWait -= 10 * UnityEngine.Time.deltaTime;
-		if (!(SpeechSoundWait >= 0.0f))
+		SpeechSoundWait -= 10 * Time.deltaTime;
+		if (SpeechSoundWait < 0)
 		{
 			if (MugJump == 0)
 			{
@@ -250,7 +249,7 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 			NPCSound1.Stop();
 			NPCSound2.Stop();
 			NPCSound3.Stop();
-			int sound = UnityEngine.Random.Range(1, 4);
+			int sound = Random.Range(1, 4);
 			if (sound == 1)
 			{
 				NPCSound1.Play();
@@ -266,7 +265,7 @@ public class KingMelonInsults : UnityEngine.MonoBehaviour
 				NPCSound3.Play();
 			}
 
-			SpeechSoundWait = UnityEngine.Random.Range(1f, 3.8f);
+			SpeechSoundWait = Random.Range(1f, 3.8f);
 		}
 	}
 
