@@ -167,7 +167,7 @@ public class KingMelonInsults : MonoBehaviour
 				{
 					// i tracks TypedString.Length; it is reset to 0 together with TypedString so
 					// FinalString[i] stays in range.
-					TypedString = Boo.Lang.Runtime.RuntimeServices.op_Addition(TypedString, FinalString[i]);
+					TypedString += FinalString[i];
 					i++;
 					TypeWait = 0f;
 				}

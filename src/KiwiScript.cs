@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 
 /// <summary>
@@ -753,15 +752,14 @@ public class KiwiScript : MonoBehaviour
     public virtual void CheckCoins()
     {
         BellHUD.active = true;
-        // Boo runtime concatenation turns the count into text.
-        BellText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Coins), string.Empty);
+        BellText.text = Coins.ToString();
         BellAnzeigen = 2.5f;
     }
 
     public virtual void CheckLamps()
     {
         LampHUD.active = true;
-        LampText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Lamps), "/5");
+        LampText.text = Lamps + "/5";
         LampAnzeigen = 2.5f;
     }
 
@@ -774,7 +772,7 @@ public class KiwiScript : MonoBehaviour
     public virtual void CheckGrapes()
     {
         GrapeHUD.active = true;
-        GrapeText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Grapes), string.Empty);
+        GrapeText.text = Grapes.ToString();
         GrapeAnzeigen = 2.5f;
     }
 
