@@ -1,4 +1,4 @@
-// Jobs 8-12 of the jobs list: coins, lamps, tokens, grapes and the cage key.
+// Coins, lamps, tokens, grapes and the cage key.
 using UnityEngine;
 using Xunit;
 

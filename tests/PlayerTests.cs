@@ -1,4 +1,4 @@
-// Jobs 1-7 and 13-15 of the jobs list: title, moving, attacking, getting hurt, enemies.
+// Title, moving, attacking, getting hurt, enemies.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 23-27 of the jobs list: the first talk, Beter's dialogue, cutscenes, insults and the finale.
+// The first talk, Beter's dialogue, cutscenes, insults and the finale.
 using UnityEngine;
 using Xunit;
 

@@ -1,5 +1,4 @@
-// Jobs 16-22 and 28-31 of the jobs list: bush, hat, apple, chicken, cave, arcade, grass and steps,
-// camera, eyes, day and night, cursor.
+// Bush, hat, apple, chicken, cave, arcade, grass and steps, camera, eyes, day and night, cursor.
 using UnityEngine;
 using Xunit;
 
