@@ -23,9 +23,8 @@ public GUITexture NextmyGUItexture;
 		float speed = 0.4f/duration;
 		
 		for (var t = 0.0f; t < 1.0f; t += Time.deltaTime * speed) {
-			float a = Mathf.Lerp(startLevel, endLevel, t);
 			Color color = myGUItexture.color;
-			color.a = a;
+			color.a = Mathf.Lerp(startLevel, endLevel, t);
 			myGUItexture.color = color;
 			yield return null;
 		}

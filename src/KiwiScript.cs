@@ -514,9 +514,6 @@ public class KiwiScript : MonoBehaviour
                 if (AgainstWall == 0)
                 {
                     base.transform.position += base.transform.forward * Speed * Time.deltaTime;
-                    // These early returns only skip the rest of the method, which is nothing, so
-                    // behaviour matches the cases without them.
-                    return;
                 }
             }
             else
@@ -528,7 +525,6 @@ public class KiwiScript : MonoBehaviour
                     if (AgainstWall == 0)
                     {
                         base.transform.position += base.transform.forward * Speed * Time.deltaTime;
-                        return;
                     }
                 }
                 else
@@ -538,7 +534,6 @@ public class KiwiScript : MonoBehaviour
                     if (AgainstWall == 0)
                     {
                         base.transform.position += base.transform.forward * Speed * Time.deltaTime;
-                        return;
                     }
                 }
             }
@@ -555,7 +550,6 @@ public class KiwiScript : MonoBehaviour
                     if (AgainstWall == 0)
                     {
                         base.transform.position += base.transform.forward * Speed * Time.deltaTime;
-                        return;
                     }
                 }
                 else
@@ -567,7 +561,6 @@ public class KiwiScript : MonoBehaviour
                         if (AgainstWall == 0)
                         {
                             base.transform.position += base.transform.forward * Speed * Time.deltaTime;
-                            return;
                         }
                     }
                     else
@@ -577,7 +570,6 @@ public class KiwiScript : MonoBehaviour
                         if (AgainstWall == 0)
                         {
                             base.transform.position += base.transform.forward * Speed * Time.deltaTime;
-                            return;
                         }
                     }
                 }
